@@ -50,9 +50,15 @@ public static class MachineConnector
 {
     private static readonly Dictionary<string, OptionInterface> registered = new();
 
-    public static void SetRegisteredOI(string modID, OptionInterface oi) => registered[modID] = oi;
+    public static void SetRegisteredOI(string modID, OptionInterface oi)
+    {
+        registered[modID] = oi;
+    }
 
-    public static OptionInterface GetRegisteredOI(string modID) => registered[modID];
+    public static OptionInterface GetRegisteredOI(string modID)
+    {
+        return registered[modID];
+    }
 }
 
 namespace On

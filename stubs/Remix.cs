@@ -17,7 +17,10 @@ namespace Menu.Remix.MixedUI
 
         public class ConfigHolder
         {
-            public Configurable<T> Bind<T>(string key, T defaultValue, ConfigurableInfo info) => new() { Value = defaultValue, info = info };
+            public Configurable<T> Bind<T>(string key, T defaultValue, ConfigurableInfo info)
+            {
+                return new() { Value = defaultValue, info = info };
+            }
         }
     }
 
@@ -34,7 +37,10 @@ namespace Menu.Remix.MixedUI
 
     public class ConfigAcceptableRange<T>(T min, T max) : ConfigAcceptableBase where T : IComparable
     {
-        public override bool IsValid(object value) => min.CompareTo(value) <= 0 && max.CompareTo(value) >= 0;
+        public override bool IsValid(object value)
+        {
+            return min.CompareTo(value) <= 0 && max.CompareTo(value) >= 0;
+        }
     }
 
     public abstract class ConfigurableBase
@@ -73,7 +79,10 @@ namespace Menu.Remix.MixedUI
             this.name = name;
         }
 
-        public void AddItems(params UIelement[] elements) => items.AddRange(elements);
+        public void AddItems(params UIelement[] elements)
+        {
+            items.AddRange(elements);
+        }
     }
 
     public class UIelement(Vector2 pos)

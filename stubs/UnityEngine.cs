@@ -3,7 +3,10 @@ namespace UnityEngine
 {
     public static class Debug
     {
-        public static void Log(object message) => System.Console.WriteLine(message);
+        public static void Log(object message)
+        {
+            System.Console.WriteLine(message);
+        }
     }
 
     public struct Vector2(float x, float y)
