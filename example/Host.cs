@@ -1,5 +1,5 @@
 #:project ../src/ZeroPalette.csproj
-// The host's part: enable the mod, init mods twice, type the arguments into the options page, load two rooms.
+// The host's part, as README.md tells.
 using Menu.Remix.MixedUI;
 using zallerio.ZeroPalette;
 

@@ -9,6 +9,7 @@ using zallerio.ZeroPalette;
 public class ModTests
 {
     private static readonly StringWriter log = new();
+    private static readonly object defaults = (Options.enabled.Value, Options.mainPalette.Value, Options.fadePalette.Value, Options.fadeMagnitude.Value);
 
     static ModTests()
     {
@@ -61,6 +62,7 @@ public class ModTests
         MachineConnector.GetRegisteredOI(Mod.PLUGIN_GUID).Initialize();
         var tab = Assert.Single(Options.instance.Tabs);
         Assert.Equal("Settings", tab.name);
+        Assert.Equal((true, 0, 8, 0.1086956f), defaults);
         var boxes = tab.items.OfType<UIconfig>();
         Assert.Equal<ConfigurableBase>([Options.enabled, Options.mainPalette, Options.fadePalette, Options.fadeMagnitude], boxes.Select(box => box.cfg));
         Assert.Equal(["Enabled", "Main palette number", "Fade palette number", "Fade palette magnitude"], tab.items.OfType<OpLabel>().Select(label => label.text));
